@@ -98,6 +98,59 @@ namespace WordExportPlugin
       return "Word";
     }
 
+    /// <summary>
+    /// Export button clicked: exports the export project selected in the Word form
+    /// </summary>
+    public override void Export()
+    {
+      WordForm WForm = null;
+      WordExportProject WExpProject = null;
+      WordCustomProperties WCustomProperties = null;
+      WordInterop.ApplicationClass WordApplication = null;
+
+      object missing = System.Type.Missing;
+
+      WForm = new WordForm(ProjectList, WordExpManager.GetWordExportProjectList());
+
+      if (WForm.ShowDialog() != System.Windows.Forms.DialogResult.OK || WForm.GetWordExportProject() == null)
+      {
+        return;
+      }
+
+      WExpProject = WForm.GetWordExportProject();
+      StartDate = new PrememberDateTime((DateTime)WForm.SelectedStartDate());
+      EndDate = new PrememberDateTime((DateTime)WForm.SelectedEndDate());
+
+      WCustomProperties = WordExpManager.GetWordCustomProperties();
+      AddCustomProperties(ClientList, ProjectList, TaskList,
+                          WCustomProperties.GeneralCustomProperties,
+                          WCustomProperties.ClientCustomProperties,
+                          WCustomProperties.ProjectCustomProperties,
+                          WCustomProperties.TaskCategoryCustomProperties,
+                          WCustomProperties.TaskCustomProperties);
+
+      WordApplication = new WordInterop.ApplicationClass();
+
+      try
+      {
+        ExportTasks(WordApplication, WExpProject.Name, WExpProject.TemplateFile,
+                    WExpProject.ExportDirectory, WExpProject.SelectedExportType,
+                    ClientList, ProjectList, TaskList, WExpProject.idlist1, WExpProject.idlist2,
+                    WExpProject.ClientTableProperties,
+                    WExpProject.ProjectTableProperties,
+                    WExpProject.TaskCatTableProperties,
+                    WExpProject.TaskTableProperties);
+      }
+      catch (Exception ex)
+      {
+        MessageBox.Show(ex.Message);
+      }
+      finally
+      {
+        WordApplication.Quit(ref missing, ref missing, ref missing);
+      }
+    }
+
     #region Configuration
 
     /// <summary>
@@ -1568,6 +1621,24 @@ namespace WordExportPlugin
                                        ClientList, ProjectList, TaskList));
     }
 
+    /// <summary>
+    /// A built-in command is resolved by its StandardVariables entry, any other command as a
+    /// custom property.
+    /// </summary>
+    public string GetText(string Command,
+                                     int ClientPos, int ProjPos, int TaskCatPos, int TaskPos,
+                                     ClientList CList, ProjectList PList, TaskList TList)
+    {
+      int position = Array.IndexOf(CommandTextList, Command, 0, CommandTextList.Length - 2);
+
+      if (position != -1)
+      {
+        return (GetText((StandardVariables)position, ClientPos, ProjPos, TaskCatPos, TaskPos, CList, PList, TList));
+      }
+
+      return (GetCustomPropertyText(Command, CList, PList, TList, ClientPos, ProjPos, TaskCatPos, TaskPos));
+    }
+
 
     /// <summary>
     /// This mirrors GetText but returns "0" instead of a marker text wherever the item or value is
@@ -2773,6 +2844,32 @@ namespace WordExportPlugin
       s = CustomProperty.ConvertToDisplayValue(DisplayType,GetCalculationFromText(Value, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       return (s);
+    }
+
+    /// <summary>
+    /// Evaluates arithmetic (numbers, + - * /, parentheses) whose operands may be commands written
+    /// as in a template, "#command#". Each command is replaced by its raw value first.
+    /// </summary>
+    public double GetCalculationFromText(string Value, ClientList Clist, ProjectList Plist, TaskList Tlist
+                                         , int ClientPos, int ProjPos, int TaskCatPos, int TaskPos)
+    {
+      string delimiter = System.Text.RegularExpressions.Regex.Escape(CommandTextList[CommandTextList.Length - 2]);
+      string expression;
+
+      expression = System.Text.RegularExpressions.Regex.Replace(Value, delimiter + "(.*?)" + delimiter, match =>
+      {
+        string command = match.Groups[1].Value;
+        int position = Array.IndexOf(CommandTextList, command, 0, CommandTextList.Length - 2);
+
+        if (position != -1)
+        {
+          return (GetValue((StandardVariables)position, ClientPos, ProjPos, TaskCatPos, TaskPos, Clist, Plist, Tlist));
+        }
+
+        return (GetPropertyValue(command, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+      });
+
+      return (System.Convert.ToDouble(new System.Data.DataTable().Compute(expression, "")));
     }
 
     /// <summary>

@@ -85,8 +85,7 @@ namespace WordExportPlugin
             XmlReader XR = null;
             XmlSerializer Xser = null;
 
-            Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase ) + "\\" + WordConfigurationFilename;
-            Filename = Filename.Substring( 6 );
+            Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location ) + "\\" + WordConfigurationFilename;
 
             //Load config file---------------
             if ( System.IO.File.Exists( Filename ) == true )
@@ -125,8 +124,7 @@ namespace WordExportPlugin
             WordExpProject2 = null;
             WordExpProject1 = null;
 
-            Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase ) + "\\" + Configuration.WordProjectsFileName;
-            Filename = Filename.Substring( 6 );            
+            Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location ) + "\\" + Configuration.WordProjectsFileName;
 
             if ( System.IO.File.Exists( Filename ) == true )
             {
@@ -139,8 +137,7 @@ namespace WordExportPlugin
             }
             else
             {
-                DefaultTemplateDirectory = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase ) + "\\";
-                DefaultTemplateDirectory = DefaultTemplateDirectory.Substring( 6 ); 
+                DefaultTemplateDirectory = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location ) + "\\";
 
                 WordExportProjList = new WordExportProjectList();
 
@@ -217,8 +214,7 @@ namespace WordExportPlugin
             XmlReader XR = null;
             XmlSerializer Xser = null;
             
-            Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase ) + "\\" + Configuration.WordCustomPropertiesFilename;
-            Filename = Filename.Substring( 6 );             
+            Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location ) + "\\" + Configuration.WordCustomPropertiesFilename;
 
             //Load custom configuration file---------------
             if ( System.IO.File.Exists( Filename ) == true )
@@ -253,8 +249,7 @@ namespace WordExportPlugin
             try
             {
                 //Save config file
-                Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase ) + "\\" + this.WordConfigurationFilename;
-                Filename = Filename.Substring( 6 );
+                Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location ) + "\\" + this.WordConfigurationFilename;
                 if ( Filename.Length != 0 )
                 {
                     //Check if the directory exist otherwise make a new one
@@ -293,6 +288,42 @@ namespace WordExportPlugin
                 throw Ex;
             }            
         }     
+
+        /// <summary>
+        /// Method used for saving the word export projects file
+        /// </summary>
+        public void SaveProjects()
+        {
+            SaveFile( Configuration.WordProjectsFileName, WordExportProjList );
+        }
+
+        /// <summary>
+        /// Method used for saving the word custom properties configuration file
+        /// </summary>
+        public void SaveCustomProperties()
+        {
+            SaveFile( Configuration.WordCustomPropertiesFilename, this.WordCustomProperties );
+        }
+
+        /// <summary>
+        /// Writes Data beside the assembly under Name; an empty name writes nothing
+        /// </summary>
+        private void SaveFile( string Name, object Data )
+        {
+            string Filename = null;
+            XmlWriter XW = null;
+            XmlSerializer Xser = null;
+
+            if ( Name.Length == 0 )
+                return;
+
+            Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location ) + "\\" + Name;
+
+            XW = XmlWriter.Create( Filename );
+            Xser = new XmlSerializer( Data.GetType() );
+            Xser.Serialize( XW, Data );
+            XW.Close();
+        }
 
         /// <summary>
         /// Must implement dispose as to comply with rules

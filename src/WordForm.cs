@@ -242,6 +242,11 @@ namespace WordExportPlugin
         }
         #endregion
 
+        private void Okbutton_Click( object sender, EventArgs e )
+        {
+            SelectedWordExportProject = WordExportProjectcomboBox.SelectedItem as WordExportProject;
+        }
+
         private void SelectExportLocationbutton_Click( object sender, EventArgs e )
         {
 

@@ -97,7 +97,7 @@ namespace WordExportPlugin
             if (ClientProjectTaskcattreeView.GetSelectedids1() != null)
             {
                 WordExportProject.idlist1 = ClientProjectTaskcattreeView.GetSelectedids1();
-                WordExportProject.idlist2 = ClientProjectTaskcattreeView.GetSelectedids1();
+                WordExportProject.idlist2 = ClientProjectTaskcattreeView.GetSelectedids2();
                 return true;
             }
             else
@@ -118,6 +118,25 @@ namespace WordExportPlugin
 
 
             }
+        }
+
+        /// <summary>
+        /// Gives the children of a checked or unchecked node its check state. The changes made
+        /// here raise the event again; those events are ignored.
+        /// </summary>
+        private void nodeCheckBox_Changed(object sender, TreePathEventArgs e)
+        {
+            System.Windows.Forms.TreeNode Node = (System.Windows.Forms.TreeNode)e.Path.LastNode;
+
+            if (IgnoreNodeCheckboxChanged)
+                return;
+
+            IgnoreNodeCheckboxChanged = true;
+            foreach (System.Windows.Forms.TreeNode Child in Node.Nodes)
+            {
+                Child.Checked = Node.Checked;
+            }
+            IgnoreNodeCheckboxChanged = false;
         }
     }
 }

@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using CompanyName1.ProgramName1.Objects.DataStructures;
+using DataObjects;
+using ProgramName1Objects;
+
+
+
+namespace WordExportPlugin
+{
+    /// <summary>
+    /// This wizard page control is used to select the custom properties
+    /// which must be exported to the word document
+    /// </summary>
+    public partial class WordTaskCategoryTablePageControl : WordWizardBasePageControl
+    {
+        /// <summary>
+        /// Creates an instance of the <see cref="WordTaskCategoryTablePageControl" /> class.
+        /// </summary>
+        public WordTaskCategoryTablePageControl()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Returns the user control which represents the next wizard page
+        /// </summary>
+        /// <returns>The next wizard page user control, NULL if this is the last wizard page</returns>
+        public override WordWizardBasePageControl NextControl()
+        {
+            // The task category table page is always followed by the task table page.
+            WordWizardBasePageControl tmp = new WordTaskTablePageControl();
+            return tmp;
+        }
+
+        /// <summary>
+        /// Sets the WordCustomProperties
+        /// </summary>
+        /// <param name="WordCustomProperties"></param>
+        public override void SetWordCustomProperties(WordCustomProperties WordCustomProperties)
+        {
+            this.WordCustomProperties = WordCustomProperties;
+            Iniatilize();
+
+        }
+
+
+        public override void SetWordStandardProperties(WordStandardProperties WordStandardProperties)
+        {
+            this.WordStandardProperties = WordStandardProperties;
+            Iniatilize();
+        }
+
+
+        public override void SetWordExportProject(WordExportProject WordExportProject)
+        {
+            this.WordExportProject = WordExportProject;
+            Iniatilize();
+        }
+
+
+        /// <summary>
+        /// Builds the column list only once all three inputs are set. Each setter calls this, so
+        /// calls made before the last input arrives return early, whatever order the wizard
+        /// supplies them in.
+        /// </summary>
+        public void Iniatilize()
+        {
+            BasicPropertyList AvailableProperties = null;
+
+            //Check if everything is set correctly if not give up!
+            if (WordCustomProperties == null || WordStandardProperties == null || WordExportProject == null)
+                return;
+
+
+            //Combine all properties into one BasicPropertyList
+            AvailableProperties = new BasicPropertyList();
+            // The task category table offers standard general, client, project and task category
+            // properties, followed by the custom properties of the same four groups.
+            AvailableProperties.AddRange(WordStandardProperties.StandardGeneralProperties);
+            AvailableProperties.AddRange(WordStandardProperties.StandardClientProperties);
+            AvailableProperties.AddRange(WordStandardProperties.StandardProjectProperties);
+            AvailableProperties.AddRange(WordStandardProperties.StandardTaskCategoryProperties);
+
+            AvailableProperties.AddRange(WordCustomProperties.GeneralCustomProperties.ToBasicPropertyList());
+            AvailableProperties.AddRange(WordCustomProperties.ClientCustomProperties.ToBasicPropertyList());
+            AvailableProperties.AddRange(WordCustomProperties.ProjectCustomProperties.ToBasicPropertyList());
+            AvailableProperties.AddRange(WordCustomProperties.TaskCategoryCustomProperties.ToBasicPropertyList());
+
+
+            // If this table has no saved settings, no column is preselected and the title stays
+            // hidden.
+            if (WordExportProject.TaskCatTableProperties != null)
+            {
+                propertiesSelectionControl.Set(AvailableProperties, WordExportProject.TaskCatTableProperties.UsedPropertiesCommands);
+                TitlecheckBox.Checked = WordExportProject.TaskCatTableProperties.TitleVisible;
+            }
+            else
+            {
+                propertiesSelectionControl.Set(AvailableProperties, new BasicPropertyList());
+                TitlecheckBox.Checked = false;
+            }
+        }
+
+        public override bool AreValuesValid()
+        {
+            // Always replaces the stored task category table settings and returns true. An empty column
+            // selection is accepted.
+            WordExportProject.TaskCatTableProperties = new TableProperties(propertiesSelectionControl.GetSelectedProperties(), TitlecheckBox.Checked);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using CompanyName1.ProgramName1.Objects.DataStructures;
+using DataObjects;
+using ProgramName1Objects;
+
+
+
+namespace WordExportPlugin
+{
+    /// <summary>
+    /// This wizard page control is used to select the custom properties
+    /// which must be exported to the word document
+    /// </summary>
+    public partial class WordTaskTablePageControl : WordWizardBasePageControl
+    {
+        /// <summary>
+        /// Creates an instance of the <see cref="WordTaskTablePageControl" /> class.
+        /// </summary>
+        public WordTaskTablePageControl()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Returns the user control which represents the next wizard page
+        /// </summary>
+        /// <returns>The next wizard page user control, NULL if this is the last wizard page</returns>
+        public override WordWizardBasePageControl NextControl()
+        {
+            // The task table page is the last wizard page.
+            return null;
+        }
+
+        /// <summary>
+        /// Sets the WordCustomProperties
+        /// </summary>
+        /// <param name="WordCustomProperties"></param>
+        public override void SetWordCustomProperties(WordCustomProperties WordCustomProperties)
+        {
+            this.WordCustomProperties = WordCustomProperties;
+            Iniatilize();
+
+        }
+
+
+        public override void SetWordStandardProperties(WordStandardProperties WordStandardProperties)
+        {
+            this.WordStandardProperties = WordStandardProperties;
+            Iniatilize();
+        }
+
+
+        public override void SetWordExportProject(WordExportProject WordExportProject)
+        {
+            this.WordExportProject = WordExportProject;
+            Iniatilize();
+        }
+
+
+        /// <summary>
+        /// Builds the column list only once all three inputs are set. Each setter calls this, so
+        /// calls made before the last input arrives return early, whatever order the wizard
+        /// supplies them in.
+        /// </summary>
+        public void Iniatilize()
+        {
+            BasicPropertyList AvailableProperties = null;
+
+            //Check if everything is set correctly if not give up!
+            if (WordCustomProperties == null || WordStandardProperties == null || WordExportProject == null)
+                return;
+
+
+            //Combine all properties into one BasicPropertyList
+            AvailableProperties = new BasicPropertyList();
+            // The task table offers the standard properties of all five groups, followed by the
+            // custom properties of the same five groups.
+            AvailableProperties.AddRange(WordStandardProperties.StandardGeneralProperties);
+            AvailableProperties.AddRange(WordStandardProperties.StandardClientProperties);
+            AvailableProperties.AddRange(WordStandardProperties.StandardProjectProperties);
+            AvailableProperties.AddRange(WordStandardProperties.StandardTaskCategoryProperties);
+            AvailableProperties.AddRange(WordStandardProperties.StandardTaskProperties);
+
+            AvailableProperties.AddRange(WordCustomProperties.GeneralCustomProperties.ToBasicPropertyList());
+            AvailableProperties.AddRange(WordCustomProperties.ClientCustomProperties.ToBasicPropertyList());
+            AvailableProperties.AddRange(WordCustomProperties.ProjectCustomProperties.ToBasicPropertyList());
+            AvailableProperties.AddRange(WordCustomProperties.TaskCategoryCustomProperties.ToBasicPropertyList());
+            AvailableProperties.AddRange(WordCustomProperties.TaskCustomProperties.ToBasicPropertyList());
+
+
+            // If this table has no saved settings, no column is preselected and the title stays
+            // hidden.
+            if (WordExportProject.TaskTableProperties != null)
+            {
+                propertiesSelectionControl.Set(AvailableProperties, WordExportProject.TaskTableProperties.UsedPropertiesCommands);
+                TitlecheckBox.Checked = WordExportProject.TaskTableProperties.TitleVisible;
+            }
+            else
+            {
+                propertiesSelectionControl.Set(AvailableProperties, new BasicPropertyList());
+                TitlecheckBox.Checked = false;
+            }
+        }
+
+        public override bool AreValuesValid()
+        {
+            // Always replaces the stored task table settings and returns true. An empty column
+            // selection is accepted.
+            WordExportProject.TaskTableProperties = new TableProperties(propertiesSelectionControl.GetSelectedProperties(), TitlecheckBox.Checked);
+            return true;
+        }
+    }
+}
