@@ -2446,6 +2446,10 @@ namespace WordExportPlugin
           bookMarkUnit = WordInterop.WdGoToItem.wdGoToBookmark;
           bookMarkNameObj = b.Name;
 
+          // The client's project and category tables walk p over its projects, so each table
+          // starts again from the selected project.
+          p = GetPositionFromProjectId(PList, Projectid);
+
           // The selection is moved to the bookmark first because Tables.Add below places the new
           // table at WordApp.Selection.Range.
           WordApp.Selection.GoTo(What: bookMarkUnit, Name: bookMarkNameObj);

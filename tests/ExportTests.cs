@@ -31,13 +31,13 @@ namespace WordExportPlugin.Tests
             return Filename;
         }
 
+        /// <summary>
+        /// Exports with the same columns in each table; the template's bookmarks say which tables stand in it
+        /// </summary>
         private void Export( string Name, string Text, ExportTypes Type, List<int> idlist1, List<int> idlist2, TableProperties Tables )
         {
-            TableProperties None = new TableProperties();
             Plugin.ExportTasks( new ApplicationClass(), Name, Template( Text ), ExportDirectory, Type,
-                                Plugin.ClientList, Plugin.ProjectList, Plugin.TaskList, idlist1, idlist2,
-                                Type == ExportTypes.Clients ? Tables : None, Type == ExportTypes.Projects ? Tables : None,
-                                Type == ExportTypes.ProjectTasks ? Tables : None, Type == ExportTypes.General ? Tables : None );
+                                Plugin.ClientList, Plugin.ProjectList, Plugin.TaskList, idlist1, idlist2, Tables, Tables, Tables, Tables );
         }
 
         private string Document( string Name )
@@ -58,11 +58,11 @@ namespace WordExportPlugin.Tests
         [Fact]
         public void ClientExportWritesADocumentForEachSelectedClient()
         {
-            Export( "Bill", "#clientcompanyname# #clienttimespend#\n[clienttable]\n[projecttable]", ExportTypes.Clients,
-                    new List<int> { 2, 1 }, new List<int>(), TestData.Table( false, "clientcompanyname" ) );
+            Export( "Bill", "#clientcompanyname# #clienttimespend#\n[projecttable]\n[taskcategorytable]", ExportTypes.Clients,
+                    new List<int> { 2, 1 }, new List<int>(), TestData.Table( false, "projectname" ) );
 
-            Assert.Equal( "Bright Bakery 1:30\nAcme Tools\nBright Bakery\n", Document( "Bill Bright Bakery.doc" ) );
-            Assert.StartsWith( "Acme Tools 7:45", Document( "Bill Acme Tools.doc" ) );
+            Assert.Equal( "Acme Tools 7:45\nWebsite\nWebshop\n\nWebsite\nWebsite\nWebshop\n\n", Document( "Bill Acme Tools.doc" ) );
+            Assert.StartsWith( "Bright Bakery 1:30\nOrder system", Document( "Bill Bright Bakery.doc" ) );
         }
 
         [Fact]
