@@ -198,6 +198,8 @@ namespace WordExportPlugin
         /// </summary>
         private void Okbutton_Click( object sender, EventArgs e )
         {
+            object TypeValue, DisplayValue;
+
             PropertiesdataGridView.EndEdit();
             UsedCustomProperties = new CustomPropertyList();
             foreach ( DataGridViewRow Row in PropertiesdataGridView.Rows )
@@ -205,11 +207,18 @@ namespace WordExportPlugin
                 if ( Row.IsNewRow )
                     continue;
 
+                TypeValue = Row.Cells[2].Value;
+                if ( TypeValue == null )
+                    TypeValue = default( CustomPropertyTypes );
+                DisplayValue = Row.Cells[3].Value;
+                if ( DisplayValue == null )
+                    DisplayValue = default( CustomPropertyDisplayString );
+
                 UsedCustomProperties.Add( new CustomProperty(
                     Convert.ToString( Row.Cells[0].Value ),
                     Convert.ToString( Row.Cells[1].Value ),
-                    (CustomPropertyTypes)Enum.Parse( typeof( CustomPropertyTypes ), Convert.ToString( Row.Cells[2].Value ?? default( CustomPropertyTypes ) ) ),
-                    (CustomPropertyDisplayString)Enum.Parse( typeof( CustomPropertyDisplayString ), Convert.ToString( Row.Cells[3].Value ?? default( CustomPropertyDisplayString ) ) ),
+                    (CustomPropertyTypes)Enum.Parse( typeof( CustomPropertyTypes ), Convert.ToString( TypeValue ) ),
+                    (CustomPropertyDisplayString)Enum.Parse( typeof( CustomPropertyDisplayString ), Convert.ToString( DisplayValue ) ),
                     Convert.ToString( Row.Cells[4].Value ) ) );
             }
         }

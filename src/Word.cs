@@ -2858,20 +2858,28 @@ namespace WordExportPlugin
                                          , int ClientPos, int ProjPos, int TaskCatPos, int TaskPos)
     {
       string delimiter = System.Text.RegularExpressions.Regex.Escape(CommandTextList[CommandTextList.Length - 2]);
-      string expression;
+      string expression = "";
+      string command;
+      int position;
+      int last = 0;
 
-      expression = System.Text.RegularExpressions.Regex.Replace(Value, delimiter + "(.*?)" + delimiter, match =>
+      foreach (System.Text.RegularExpressions.Match match in System.Text.RegularExpressions.Regex.Matches(Value, delimiter + "(.*?)" + delimiter))
       {
-        string command = match.Groups[1].Value;
-        int position = Array.IndexOf(CommandTextList, command, 0, CommandTextList.Length - 2);
+        command = match.Groups[1].Value;
+        position = Array.IndexOf(CommandTextList, command, 0, CommandTextList.Length - 2);
+        expression += Value.Substring(last, match.Index - last);
 
         if (position != -1)
         {
-          return (GetValue((StandardVariables)position, ClientPos, ProjPos, TaskCatPos, TaskPos, Clist, Plist, Tlist));
+          expression += GetValue((StandardVariables)position, ClientPos, ProjPos, TaskCatPos, TaskPos, Clist, Plist, Tlist);
         }
-
-        return (GetPropertyValue(command, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
-      });
+        else
+        {
+          expression += GetPropertyValue(command, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos);
+        }
+        last = match.Index + match.Length;
+      }
+      expression += Value.Substring(last);
 
       return (System.Convert.ToDouble(new System.Data.DataTable().Compute(expression, "")));
     }

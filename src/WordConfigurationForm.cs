@@ -100,10 +100,21 @@ namespace WordExportPlugin
                 return;
 
             IgnoreChanges = true;
-            NametextBox.Text = WEP == null ? "" : WEP.Name;
-            ExportTypecomboBox.SelectedIndex = WEP == null ? -1 : Array.IndexOf( ExportTypeValues, WEP.SelectedExportType );
+            if ( WEP == null )
+            {
+                NametextBox.Text = "";
+                ExportTypecomboBox.SelectedIndex = -1;
+            }
+            else
+            {
+                NametextBox.Text = WEP.Name;
+                ExportTypecomboBox.SelectedIndex = Array.IndexOf( ExportTypeValues, WEP.SelectedExportType );
+            }
             IgnoreChanges = false;
-            NametextBox.Enabled = ExportTypecomboBox.Enabled = Deletebutton.Enabled = Editbutton.Enabled = WEP != null;
+            NametextBox.Enabled = WEP != null;
+            ExportTypecomboBox.Enabled = WEP != null;
+            Deletebutton.Enabled = WEP != null;
+            Editbutton.Enabled = WEP != null;
         }
 
         private void NametextBox_TextChanged( object sender, EventArgs e )

@@ -85,7 +85,10 @@ namespace WordExportPlugin
             Pagepanel.Controls.Add( Page );
             NextPage = Page.NextControl();
             Backbutton.Enabled = ShownPages.Count > 1;
-            Nextbutton.Text = NextPage == null ? "Finish" : "Next >";
+            if ( NextPage == null )
+                Nextbutton.Text = "Finish";
+            else
+                Nextbutton.Text = "Next >";
         }
 
         private void Nextbutton_Click( object sender, EventArgs e )
