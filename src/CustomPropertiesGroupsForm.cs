@@ -194,6 +194,7 @@ namespace WordExportPlugin
             {
                 UsedWordCustomProperties.TaskCustomProperties = Cf.GetCustomPropertiesList();
             }
+            Cf.Dispose();
         }
 
         private void TaskCatCustomPropbutton_Click( object sender, EventArgs e )
@@ -204,6 +205,7 @@ namespace WordExportPlugin
             {
                 UsedWordCustomProperties.TaskCategoryCustomProperties = Cf.GetCustomPropertiesList();
             }
+            Cf.Dispose();
         }
 
         private void ProjectCustomPropbutton_Click( object sender, EventArgs e )
@@ -214,6 +216,7 @@ namespace WordExportPlugin
             {
                 UsedWordCustomProperties.ProjectCustomProperties = Cf.GetCustomPropertiesList();
             }
+            Cf.Dispose();
         }
 
         private void GeneralCustomPropbutton_Click( object sender, EventArgs e )
@@ -224,6 +227,7 @@ namespace WordExportPlugin
             {
                 UsedWordCustomProperties.GeneralCustomProperties = Cf.GetCustomPropertiesList();
             }
+            Cf.Dispose();
         }       
     }
 }

@@ -114,12 +114,14 @@ namespace WordExportPlugin
 
       if (WForm.ShowDialog() != System.Windows.Forms.DialogResult.OK || WForm.GetWordExportProject() == null)
       {
+        WForm.Dispose();
         return;
       }
 
       WExpProject = WForm.GetWordExportProject();
       StartDate = new PrememberDateTime((DateTime)WForm.SelectedStartDate());
       EndDate = new PrememberDateTime((DateTime)WForm.SelectedEndDate());
+      WForm.Dispose();
 
       WCustomProperties = WordExpManager.GetWordCustomProperties();
       AddCustomProperties(ClientList, ProjectList, TaskList,
@@ -195,6 +197,7 @@ namespace WordExportPlugin
         }
 
       }
+      ConfForm.Dispose();
     }
 
     #endregion
@@ -513,10 +516,11 @@ namespace WordExportPlugin
         {
           if (TaskList[i].CPL.Count != 0)
           {
-            // Only hour and minute are used, so the date part is ignored. For example, 09:15 to
-            // 11:45 gives 705 - 555 = 150 minutes. A task that ends on a later day at an earlier
-            // clock time gives a negative count, such as 23:00 to 01:00 giving 60 - 1380 = -1320.
+            // The clock times give the minutes within a day, and each day between the two dates
+            // adds 24 hours. For example, 09:15 to 11:45 gives 705 - 555 = 150 minutes, and 23:00
+            // to 01:00 the next day gives 60 - 1380 + 1440 = 120.
             c = (TList[i].EndDateTime.Hour * 60 + TList[i].EndDateTime.Minute) - (TList[i].StartDateTime.Hour * 60 + TList[i].StartDateTime.Minute);
+            c = c + (TList[i].EndDateTime.Value.Date - TList[i].StartDateTime.Value.Date).Days * 24 * 60;
             TList[i].CPL.Add(new CustomProperty(TotalTaskTimeCommandName,
                                                 TotalTaskTimeCommandName,
                                                 CustomPropertyTypes.Calculate,
@@ -531,6 +535,7 @@ namespace WordExportPlugin
           else if (DoesCustomPropertyExists(TotalTaskTimeCommandName, TList[i].CPL) == false)
           {
             c = (TList[i].EndDateTime.Hour * 60 + TList[i].EndDateTime.Minute) - (TList[i].StartDateTime.Hour * 60 + TList[i].StartDateTime.Minute);
+            c = c + (TList[i].EndDateTime.Value.Date - TList[i].StartDateTime.Value.Date).Days * 24 * 60;
             TList[i].CPL.Add(new CustomProperty(TotalTaskTimeCommandName,
                                                           TotalTaskTimeCommandName,
                                                           CustomPropertyTypes.Calculate,
@@ -543,6 +548,7 @@ namespace WordExportPlugin
           else
           {
             c = (TList[i].EndDateTime.Hour * 60 + TList[i].EndDateTime.Minute) - (TList[i].StartDateTime.Hour * 60 + TList[i].StartDateTime.Minute);
+            c = c + (TList[i].EndDateTime.Value.Date - TList[i].StartDateTime.Value.Date).Days * 24 * 60;
             int pos = GetPositionFromCommandName(TotalTaskTimeCommandName, TList[i].CPL);
 
             TotalMinTime = TotalMinTime + c;
@@ -2136,6 +2142,7 @@ namespace WordExportPlugin
       // The template is opened writable. Output is written under a new name through SaveAs, not
       // back to the template.
       object read_only = false;
+      object save_changes = WordInterop.WdSaveOptions.wdDoNotSaveChanges;
 
 
 
@@ -2181,6 +2188,11 @@ namespace WordExportPlugin
         throw new Exception("Failed to save document");
 
       }
+      finally
+      {
+        // Closed unsaved, whether SaveAs wrote the document or failed, so none stay open in Word.
+        worddoc.Close(ref save_changes, ref missing, ref missing);
+      }
 
 
     }
@@ -2201,6 +2213,7 @@ namespace WordExportPlugin
       object savefilename;
 
       object read_only = false;
+      object save_changes = WordInterop.WdSaveOptions.wdDoNotSaveChanges;
 
 
 
@@ -2245,6 +2258,10 @@ namespace WordExportPlugin
         throw new Exception("Failed to save document");
 
       }
+      finally
+      {
+        worddoc.Close(ref save_changes, ref missing, ref missing);
+      }
 
 
     }
@@ -2265,6 +2282,7 @@ namespace WordExportPlugin
       object savefilename;
 
       object read_only = false;
+      object save_changes = WordInterop.WdSaveOptions.wdDoNotSaveChanges;
 
 
 
@@ -2310,6 +2328,10 @@ namespace WordExportPlugin
         throw new Exception("Failed to save document");
 
       }
+      finally
+      {
+        worddoc.Close(ref save_changes, ref missing, ref missing);
+      }
 
 
     }
@@ -2330,6 +2352,7 @@ namespace WordExportPlugin
       object savefilename;
 
       object read_only = false;
+      object save_changes = WordInterop.WdSaveOptions.wdDoNotSaveChanges;
 
 
 
@@ -2374,6 +2397,10 @@ namespace WordExportPlugin
 
         throw new Exception("Failed to save document");
 
+      }
+      finally
+      {
+        worddoc.Close(ref save_changes, ref missing, ref missing);
       }
 
 

@@ -92,10 +92,16 @@ namespace WordExportPlugin
             {
                 XR = XmlReader.Create( Filename );
 
-                Configuration = new WordConfiguration();
-                Xser = new XmlSerializer( Configuration.GetType() );
-                Configuration = Xser.Deserialize( XR ) as WordConfiguration;
-                XR.Close();
+                try
+                {
+                    Configuration = new WordConfiguration();
+                    Xser = new XmlSerializer( Configuration.GetType() );
+                    Configuration = Xser.Deserialize( XR ) as WordConfiguration;
+                }
+                finally
+                {
+                    XR.Close();
+                }
             }
             //Load default one when there is no configuration file
             else
@@ -130,10 +136,16 @@ namespace WordExportPlugin
             {
                 XR = XmlReader.Create( Filename );
 
-                WordExportProjList = new WordExportProjectList();
-                Xser = new XmlSerializer( WordExportProjList.GetType() );
-                WordExportProjList = Xser.Deserialize( XR ) as WordExportProjectList;
-                XR.Close();
+                try
+                {
+                    WordExportProjList = new WordExportProjectList();
+                    Xser = new XmlSerializer( WordExportProjList.GetType() );
+                    WordExportProjList = Xser.Deserialize( XR ) as WordExportProjectList;
+                }
+                finally
+                {
+                    XR.Close();
+                }
             }
             else
             {
@@ -221,10 +233,16 @@ namespace WordExportPlugin
             {
                 XR = XmlReader.Create( Filename );
 
-                this.WordCustomProperties = new WordCustomProperties();
-                Xser = new XmlSerializer( this.WordCustomProperties.GetType() );
-                this.WordCustomProperties = Xser.Deserialize( XR ) as WordCustomProperties;
-                XR.Close();
+                try
+                {
+                    this.WordCustomProperties = new WordCustomProperties();
+                    Xser = new XmlSerializer( this.WordCustomProperties.GetType() );
+                    this.WordCustomProperties = Xser.Deserialize( XR ) as WordCustomProperties;
+                }
+                finally
+                {
+                    XR.Close();
+                }
             }
             //Load default one when there is not configuration file
             else
@@ -273,6 +291,10 @@ namespace WordExportPlugin
 
                 throw new Exception( "Failed to save Word Configuration" );
             }
+            finally
+            {
+                if ( XW != null ) XW.Close();
+            }
 
             try
             {
@@ -320,9 +342,15 @@ namespace WordExportPlugin
             Filename = System.IO.Path.GetDirectoryName( Assembly.GetExecutingAssembly().Location ) + "\\" + Name;
 
             XW = XmlWriter.Create( Filename );
-            Xser = new XmlSerializer( Data.GetType() );
-            Xser.Serialize( XW, Data );
-            XW.Close();
+            try
+            {
+                Xser = new XmlSerializer( Data.GetType() );
+                Xser.Serialize( XW, Data );
+            }
+            finally
+            {
+                XW.Close();
+            }
         }
 
         /// <summary>

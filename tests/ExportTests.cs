@@ -12,6 +12,7 @@ namespace WordExportPlugin.Tests
     {
         private readonly string ExportDirectory = Path.Combine( Path.GetTempPath(), Guid.NewGuid().ToString() );
         private readonly Word Plugin = TestData.NewWord();
+        private readonly ApplicationClass App = new ApplicationClass();
 
         public ExportTests()
         {
@@ -36,7 +37,7 @@ namespace WordExportPlugin.Tests
         /// </summary>
         private void Export( string Name, string Text, ExportTypes Type, List<int> idlist1, List<int> idlist2, TableProperties Tables )
         {
-            Plugin.ExportTasks( new ApplicationClass(), Name, Template( Text ), ExportDirectory, Type,
+            Plugin.ExportTasks( App, Name, Template( Text ), ExportDirectory, Type,
                                 Plugin.ClientList, Plugin.ProjectList, Plugin.TaskList, idlist1, idlist2, Tables, Tables, Tables, Tables );
         }
 
@@ -63,6 +64,7 @@ namespace WordExportPlugin.Tests
 
             Assert.Equal( "Acme Tools 7:45\nWebsite\nWebshop\n\nWebsite\nWebsite\nWebshop\n\n", Document( "Bill Acme Tools.doc" ) );
             Assert.StartsWith( "Bright Bakery 1:30\nOrder system", Document( "Bill Bright Bakery.doc" ) );
+            Assert.Equal( 0, App.Documents.Count );
         }
 
         [Fact]
@@ -87,12 +89,29 @@ namespace WordExportPlugin.Tests
         }
 
         [Fact]
+        public void MissingFolderFailsToSaveAndClosesTheDocument()
+        {
+            Exception E = Assert.Throws<Exception>( () => Plugin.ExportTasks( App, "X", Template( "#projectname#" ),
+                Path.Combine( ExportDirectory, "none" ), ExportTypes.General, Plugin.ClientList, Plugin.ProjectList, Plugin.TaskList,
+                new List<int>(), new List<int>(), new TableProperties(), new TableProperties(), new TableProperties(), new TableProperties() ) );
+
+            Assert.Equal( "Failed to save document", E.Message );
+            Assert.Equal( 0, App.Documents.Count );
+        }
+
+        [Fact]
         public void TimeTotalsAddUpFromTasksToClients()
         {
             Assert.Equal( "150", Plugin.TaskList[0].CPL.Find( P => P.Command == "tasktimespend" ).Value );
             Assert.Equal( "135", Plugin.ProjectList[0].TCL[1].CPL.Find( P => P.Command == "taskcategorytimespend" ).Value );
             Assert.Equal( "285", Plugin.ProjectList[0].CPL.Find( P => P.Command == "projecttimespend" ).Value );
             Assert.Equal( "465", Plugin.ClientList[0].CPL.Find( P => P.Command == "clienttimespend" ).Value );
+
+            Word Night = TestData.NewWord();
+            Night.TaskList[4].StartDateTime = new PrememberDateTime( new DateTime( 2026, 12, 5, 22, 30, 0 ) );
+            Night.TaskList[4].EndDateTime = new PrememberDateTime( new DateTime( 2026, 12, 6, 1, 0, 0 ) );
+            TestData.AddCustomProperties( Night, new WordCustomProperties() );
+            Assert.Equal( "150", Night.ClientList[1].CPL.Find( P => P.Command == "clienttimespend" ).Value );
         }
 
         [Fact]

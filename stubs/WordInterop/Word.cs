@@ -20,6 +20,8 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdAutoFitBehavior { wdAutoFitFixed }
 
+    public enum WdSaveOptions { wdDoNotSaveChanges }
+
     public class ApplicationClass
     {
         public Documents Documents = new Documents();
@@ -39,13 +41,20 @@ namespace Microsoft.Office.Interop.Word
     public class Documents
     {
         internal Document LastOpened;
+        internal List<Document> OpenDocuments = new List<Document>();
+
+        public int Count
+        {
+            get { return OpenDocuments.Count; }
+        }
 
         public Document Open( ref object FileName, ref object Option2, ref object ReadOnly, ref object Option4,
                               ref object Option5, ref object Option6, ref object Option7, ref object Option8,
                               ref object Option9, ref object Option10, ref object Option11, ref object Option12,
                               ref object Option13, ref object Option14, ref object Option15, ref object Option16 )
         {
-            LastOpened = new Document( File.ReadAllText( (string)FileName, Encoding.UTF8 ) );
+            LastOpened = new Document( File.ReadAllText( (string)FileName, Encoding.UTF8 ), this );
+            OpenDocuments.Add( LastOpened );
             return LastOpened;
         }
     }
@@ -55,10 +64,12 @@ namespace Microsoft.Office.Interop.Word
         public Bookmarks Bookmarks = new Bookmarks();
         public Tables Tables = new Tables();
         internal string Text;
+        private Documents Documents;
 
-        internal Document( string Text )
+        internal Document( string Text, Documents Documents )
         {
             this.Text = Text;
+            this.Documents = Documents;
             foreach ( Match M in Regex.Matches( Text, @"\[(\w+)\]" ) )
             {
                 Bookmarks.Add( new Bookmark { Name = M.Groups[1].Value } );
@@ -77,6 +88,11 @@ namespace Microsoft.Office.Interop.Word
                 Output = Output.Replace( "[" + B.Name + "]", T == null ? "" : T.ToString() );
             }
             File.WriteAllText( (string)FileName, Output, Encoding.UTF8 );
+        }
+
+        public void Close( ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument )
+        {
+            Documents.OpenDocuments.Remove( this );
         }
     }
 
