@@ -2987,28 +2987,26 @@ namespace WordExportPlugin
                                    , int ClientPos, int ProjPos, int TaskCatPos, int TaskPos)
     {
 
-      const bool trUe = true;
-
-      if (TaskPos != -1 && DoesCustomPropertyExists(CommandName, Tlist[TaskPos].CPL) == trUe)
+      if (TaskPos != -1 && DoesCustomPropertyExists(CommandName, Tlist[TaskPos].CPL) == true)
       {
         return (GetCustumPropertyValue(CommandName, Tlist[TaskPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
       }
-      else if (TaskCatPos != -1 && ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL) == trUe)
+      else if (TaskCatPos != -1 && ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL) == true)
       {
         return (GetCustumPropertyValue(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
-      else if (ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].CPL) == trUe)
+      else if (ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].CPL) == true)
       {
         return (GetCustumPropertyValue(CommandName, Plist[ProjPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
-      else if (ClientPos != -1 && DoesCustomPropertyExists(CommandName, Clist[ClientPos].CPL) == trUe)
+      else if (ClientPos != -1 && DoesCustomPropertyExists(CommandName, Clist[ClientPos].CPL) == true)
       {
         return (GetCustumPropertyValue(CommandName, Clist[ClientPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
-      else if (DoesCustomPropertyExists(CommandName, GeneralCustomProperties) == trUe)
+      else if (DoesCustomPropertyExists(CommandName, GeneralCustomProperties) == true)
       {
         return (GetCustumPropertyValue(CommandName, GeneralCustomProperties, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
@@ -3033,28 +3031,26 @@ namespace WordExportPlugin
                                                      int ClientPos, int ProjPos, int TaskCatPos, int TaskPos)
     {
 
-      const bool trUe = true;
-
-      if (TaskPos != -1 && DoesCustomPropertyExists(CommandName, Tlist[TaskPos].CPL) == trUe)
+      if (TaskPos != -1 && DoesCustomPropertyExists(CommandName, Tlist[TaskPos].CPL) == true)
       {
         return (GetCustumPropertyDisplayValue(CommandName, Tlist[TaskPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
       }
-      else if (TaskCatPos != -1 && ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL) == trUe)
+      else if (TaskCatPos != -1 && ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL) == true)
       {
         return (GetCustumPropertyDisplayValue(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
-      else if (ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].CPL) == trUe)
+      else if (ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].CPL) == true)
       {
         return (GetCustumPropertyDisplayValue(CommandName, Plist[ProjPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
-      else if (ClientPos != -1 && DoesCustomPropertyExists(CommandName, Clist[ClientPos].CPL) == trUe)
+      else if (ClientPos != -1 && DoesCustomPropertyExists(CommandName, Clist[ClientPos].CPL) == true)
       {
         return (GetCustumPropertyDisplayValue(CommandName, Clist[ClientPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
-      else if (DoesCustomPropertyExists(CommandName, GeneralCustomProperties) == trUe)
+      else if (DoesCustomPropertyExists(CommandName, GeneralCustomProperties) == true)
       {
         return (GetCustumPropertyDisplayValue(CommandName, GeneralCustomProperties, Clist, Plist, Tlist, ClientPos
                                                          ,ProjPos, TaskCatPos, TaskPos));
