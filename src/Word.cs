@@ -855,51 +855,51 @@ namespace WordExportPlugin
     /// <summary>
     /// Adds the custom properties from one list to another. Adding can also mean updateing.
     ///
-    /// if the IistToaddto is empty the result will be the IistToaddFrom
+    /// if the ListToaddto is empty the result will be the ListToaddFrom
     /// 
-    /// if the IistToaddfrom is empty original IistToaddTo
+    /// if the ListToaddfrom is empty original ListToaddTo
     ///   
     /// </summary>
-    /// <param name="IistToAddTo"> the list you want to add the individual to, this will ne be changed</param>
-    /// <param name="IistToAddFrom">the list you want to add to the individual, this will not be changed</param>
+    /// <param name="ListToAddTo"> the list you want to add the individual to, this will ne be changed</param>
+    /// <param name="ListToAddFrom">the list you want to add to the individual, this will not be changed</param>
     /// <returns>the result</returns>
-    public CustomPropertyList AddCustomPropertiesToCustomProplist(CustomPropertyList IistToAddTo, CustomPropertyList IistToAddFrom)
+    public CustomPropertyList AddCustomPropertiesToCustomProplist(CustomPropertyList ListToAddTo, CustomPropertyList ListToAddFrom)
     {
       // Merges by Name: an entry in the source with the same Name as one in the target replaces
       // it, and an entry with a new Name is appended. The target list passed in is left unchanged
       // because the work is done on a clone.
       bool need_to_add = true;
 
-      if (IistToAddTo == null)
+      if (ListToAddTo == null)
       {
-        IistToAddTo = new CustomPropertyList();
+        ListToAddTo = new CustomPropertyList();
       }
 
-      if (IistToAddFrom == null)
+      if (ListToAddFrom == null)
       {
-        IistToAddFrom = new CustomPropertyList();
+        ListToAddFrom = new CustomPropertyList();
       }
 
       // An empty target gives a clone of the source, so the caller never receives the source
       // instance itself on this path.
-      if (IistToAddTo.Count == 0)
-        return ((CustomPropertyList)IistToAddFrom.Clone());
+      if (ListToAddTo.Count == 0)
+        return ((CustomPropertyList)ListToAddFrom.Clone());
 
 
-      CustomPropertyList ResultListOfCustomProperties = (CustomPropertyList)IistToAddTo.Clone();
+      CustomPropertyList ResultListOfCustomProperties = (CustomPropertyList)ListToAddTo.Clone();
 
 
-      for (int i = 0; i < IistToAddFrom.Count; i++)
+      for (int i = 0; i < ListToAddFrom.Count; i++)
       {
         need_to_add = true;
 
         for (int j = 0; j < ResultListOfCustomProperties.Count; j++)
         {
-          if (IistToAddFrom[i].Name == ResultListOfCustomProperties[j].Name)
+          if (ListToAddFrom[i].Name == ResultListOfCustomProperties[j].Name)
           {
             // The inner loop does not stop at the first match, so every target entry with that
             // Name is replaced by its own clone.
-            ResultListOfCustomProperties[j] = ((CustomProperty)IistToAddFrom[i].Clone());
+            ResultListOfCustomProperties[j] = ((CustomProperty)ListToAddFrom[i].Clone());
             need_to_add = false;
 
           }
@@ -909,7 +909,7 @@ namespace WordExportPlugin
         {
           // Unlike replaced entries, appended entries are added without Clone, so the result holds
           // the same CustomProperty instance as the source list.
-          ResultListOfCustomProperties.Add(IistToAddFrom[i]);
+          ResultListOfCustomProperties.Add(ListToAddFrom[i]);
           need_to_add = false;
         }
 
