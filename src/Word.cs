@@ -950,7 +950,7 @@ namespace WordExportPlugin
           case ExportTypes.All:
             // The overview always goes to "overview.doc" in the export directory, so a second run
             // writes to the same name.
-            ExportAsOvervieuw(WordApplication, TemplateFilename, ExportDirectory + "\\overview.doc",
+            ExportAsOverview(WordApplication, TemplateFilename, ExportDirectory + "\\overview.doc",
                                      CList, PList, TList,
                                      ClientTableProperties,
                                      ProjectTableProperties,
@@ -2124,7 +2124,7 @@ namespace WordExportPlugin
     /// The overview uses -1 for every id, so all placeholders and tables are filled from the full
     /// lists.
     /// </summary>
-    public void ExportAsOvervieuw(WordInterop.ApplicationClass WordApplication, string TemplateFilename, string ExportFilename,
+    public void ExportAsOverview(WordInterop.ApplicationClass WordApplication, string TemplateFilename, string ExportFilename,
     ClientList CList, ProjectList PList, TaskList Tlist
     , TableProperties ClientTableProperties,
    TableProperties ProjectTableProperties,
@@ -2916,7 +2916,7 @@ namespace WordExportPlugin
     /// calculations are evaluated now. Returns null when the command is not in the list, so callers
     /// check DoesCustomPropertyExists first.
     /// </summary>
-    public string GetCustumPropertyValue(string CommandName, CustomPropertyList CustomPropList,
+    public string GetCustomPropertyValue(string CommandName, CustomPropertyList CustomPropList,
                                           ClientList Clist, ProjectList Plist, TaskList Tlist,  
                                           int ClientPos, int ProjPos,int TaskCatPos,int TaskPos)
     {
@@ -2948,7 +2948,7 @@ namespace WordExportPlugin
       return (null);
     }
 
-    public string GetCustumPropertyDisplayValue(string CommandName, CustomPropertyList CustomPropList,ClientList Clist, ProjectList Plist, TaskList Tlist
+    public string GetCustomPropertyDisplayValue(string CommandName, CustomPropertyList CustomPropList,ClientList Clist, ProjectList Plist, TaskList Tlist
                                                   , int ClientPos, int ProjPos, int TaskCatPos, int TaskPos)
     {
       for (int i = 0; i < CustomPropList.Count; i++)
@@ -2989,26 +2989,26 @@ namespace WordExportPlugin
 
       if (TaskPos != -1 && DoesCustomPropertyExists(CommandName, Tlist[TaskPos].CPL) == true)
       {
-        return (GetCustumPropertyValue(CommandName, Tlist[TaskPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyValue(CommandName, Tlist[TaskPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
       }
       else if (TaskCatPos != -1 && ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL) == true)
       {
-        return (GetCustumPropertyValue(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyValue(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
       else if (ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].CPL) == true)
       {
-        return (GetCustumPropertyValue(CommandName, Plist[ProjPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyValue(CommandName, Plist[ProjPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
       else if (ClientPos != -1 && DoesCustomPropertyExists(CommandName, Clist[ClientPos].CPL) == true)
       {
-        return (GetCustumPropertyValue(CommandName, Clist[ClientPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyValue(CommandName, Clist[ClientPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
       else if (DoesCustomPropertyExists(CommandName, GeneralCustomProperties) == true)
       {
-        return (GetCustumPropertyValue(CommandName, GeneralCustomProperties, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyValue(CommandName, GeneralCustomProperties, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
 
@@ -3033,26 +3033,26 @@ namespace WordExportPlugin
 
       if (TaskPos != -1 && DoesCustomPropertyExists(CommandName, Tlist[TaskPos].CPL) == true)
       {
-        return (GetCustumPropertyDisplayValue(CommandName, Tlist[TaskPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyDisplayValue(CommandName, Tlist[TaskPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
       }
       else if (TaskCatPos != -1 && ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL) == true)
       {
-        return (GetCustumPropertyDisplayValue(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyDisplayValue(CommandName, Plist[ProjPos].TCL[TaskCatPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
       else if (ProjPos != -1 && DoesCustomPropertyExists(CommandName, Plist[ProjPos].CPL) == true)
       {
-        return (GetCustumPropertyDisplayValue(CommandName, Plist[ProjPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyDisplayValue(CommandName, Plist[ProjPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
       else if (ClientPos != -1 && DoesCustomPropertyExists(CommandName, Clist[ClientPos].CPL) == true)
       {
-        return (GetCustumPropertyDisplayValue(CommandName, Clist[ClientPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
+        return (GetCustomPropertyDisplayValue(CommandName, Clist[ClientPos].CPL, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
 
       }
       else if (DoesCustomPropertyExists(CommandName, GeneralCustomProperties) == true)
       {
-        return (GetCustumPropertyDisplayValue(CommandName, GeneralCustomProperties, Clist, Plist, Tlist, ClientPos
+        return (GetCustomPropertyDisplayValue(CommandName, GeneralCustomProperties, Clist, Plist, Tlist, ClientPos
                                                          ,ProjPos, TaskCatPos, TaskPos));
 
       }
