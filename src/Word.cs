@@ -1193,18 +1193,18 @@ namespace WordExportPlugin
     /// </summary>
     public string TimeInMinutesToHourMinString(int Minutes)
     {
-      int houers = 0;
+      int hours = 0;
       int RemainingMinutes = Minutes;
 
       while (RemainingMinutes > 59)
       {
-        houers = houers + 1;
+        hours = hours + 1;
         RemainingMinutes = RemainingMinutes - 60;
       }
 
-      Minutes = Minutes - (houers * 60);
+      Minutes = Minutes - (hours * 60);
         
-      return (houers.ToString() + ":" + Minutes.ToString());  
+      return (hours.ToString() + ":" + Minutes.ToString());  
 
    }
 
@@ -1281,8 +1281,8 @@ namespace WordExportPlugin
       object findText = null;
       object replaceText = null;
       object matchCaseSensible = null;
-      object matchWholewWord = null;
-      object matchWildcaar = null;
+      object matchWholeWord = null;
+      object matchWildcards = null;
       object matchSoundsLike = null;
       object matchAllWordForms = null;
       object forward = null;
@@ -1297,8 +1297,8 @@ namespace WordExportPlugin
       findText = missing;
       replaceText = missing;
       matchCaseSensible = missing;
-      matchWholewWord = missing;
-      matchWildcaar = missing;
+      matchWholeWord = missing;
+      matchWildcards = missing;
       matchSoundsLike = missing;
       matchAllWordForms = missing;
       forward = missing;
@@ -1317,7 +1317,7 @@ namespace WordExportPlugin
 
       // The arguments are positional in Word's Execute order. replaceOption goes into the Replace
       // slot after ReplaceWith, and the replaceAll local is not used in the call.
-      result = find.Execute(findText, matchCase, matchWholewWord, matchWildcaar, matchSoundsLike, matchAllWordForms,
+      result = find.Execute(findText, matchCase, matchWholeWord, matchWildcards, matchSoundsLike, matchAllWordForms,
                                   forward, reserved1, format, replaceText, replaceOption,
                                   reserved2, reserved3, reserved4, reserved5);
 
