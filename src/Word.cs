@@ -1280,14 +1280,12 @@ namespace WordExportPlugin
 
       object findText = null;
       object replaceText = null;
-      object matchCaseSensible = null;
       object matchWholeWord = null;
       object matchWildcards = null;
       object matchSoundsLike = null;
       object matchAllWordForms = null;
       object forward = null;
       object format = null;
-      object replaceAll = null;
       object reserved1 = null;
       object reserved2 = null;
       object reserved3 = null;
@@ -1296,14 +1294,12 @@ namespace WordExportPlugin
 
       findText = missing;
       replaceText = missing;
-      matchCaseSensible = missing;
       matchWholeWord = missing;
       matchWildcards = missing;
       matchSoundsLike = missing;
       matchAllWordForms = missing;
       forward = missing;
       format = missing;
-      replaceAll = replaceOption;
       reserved1 = missing;
       reserved2 = missing;
       reserved3 = missing;
@@ -1316,7 +1312,7 @@ namespace WordExportPlugin
       matchCase = true;
 
       // The arguments are positional in Word's Execute order. replaceOption goes into the Replace
-      // slot after ReplaceWith, and the replaceAll local is not used in the call.
+      // slot after ReplaceWith.
       result = find.Execute(findText, matchCase, matchWholeWord, matchWildcards, matchSoundsLike, matchAllWordForms,
                                   forward, reserved1, format, replaceText, replaceOption,
                                   reserved2, reserved3, reserved4, reserved5);
