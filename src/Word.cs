@@ -169,9 +169,6 @@ namespace WordExportPlugin
     public override void ShowConfiguration()
     {
       WordConfigurationForm ConfForm = null;
-      
-
-      Exception ex = null;
 
       // The form edits the manager's current project list and custom properties. Nothing is stored
       // unless the dialog ends with OK.
@@ -190,9 +187,8 @@ namespace WordExportPlugin
           WordExpManager.Save();
 	 
         }
-        catch (Exception eexception)
+        catch (Exception ex)
         {
-          ex = eexception;
           MessageBox.Show(ex.Message);
         }
 
@@ -939,10 +935,6 @@ namespace WordExportPlugin
       TableProperties TaskCatTableProperties,
       TableProperties TaskTableProperties)
     {
-
-
-      Exception exception = null;
-            
       try
       {
         switch (SelectedExportType)
@@ -997,8 +989,7 @@ namespace WordExportPlugin
       }
       catch (Exception ex)
       {
-        exception = ex;
-        throw (exception);
+        throw (ex);
       }
     }
 

@@ -258,10 +258,8 @@ namespace WordExportPlugin
             string Filename = null;
             XmlWriter XW = null;
             string Directory = null;
-            Exception Ex = null;
             XmlSerializer Xser = null;
             
-            Ex = null;
             XW = null;
            
             try
@@ -306,8 +304,7 @@ namespace WordExportPlugin
             catch ( Exception E )
             {
 
-                Ex = E;
-                throw Ex;
+                throw E;
             }            
         }     
 
