@@ -1314,13 +1314,9 @@ namespace WordExportPlugin
 
     public bool ExecuteReplace(WordInterop.Find find, string Findtext, string ReplaceText)
     {
-      bool result;
-
       // The default replaces every occurrence in one call, so a placeholder used several times in
       // a template is filled everywhere.
-      result = ExecuteReplace(find, WordInterop.WdReplace.wdReplaceAll, Findtext, ReplaceText);
-
-      return (result);
+      return (ExecuteReplace(find, WordInterop.WdReplace.wdReplaceAll, Findtext, ReplaceText));
     }
 
     /// <summary>
@@ -1333,7 +1329,6 @@ namespace WordExportPlugin
                                      ClientList CList, ProjectList Plist, TaskList Tlist)
     {
 
-      PrememberDateTime date = null;
 
       // When only a task position is known, its project and category positions are derived from
       // the task. The client is then derived from the project, so a task row can still fill client
@@ -1359,8 +1354,7 @@ namespace WordExportPlugin
           return (TimeInMinutesToHourMinString(TotalMinTime));
 
         case StandardVariables.CurrentDate:
-           date = new PrememberDateTime(DateTime.Now);
-           return (date.ToString(DateNotation));
+           return (new PrememberDateTime(DateTime.Now).ToString(DateNotation));
 
         case StandardVariables.StartDate:
 
@@ -1390,16 +1384,13 @@ namespace WordExportPlugin
           return (Plist[ProjPos].Name);
 
         case StandardVariables.ProjectID:
-          int iProjectID;
 
           if (ProjPos == -1)
           {
             return ("*Project does not exist*");
           }
 
-          iProjectID = Plist[ProjPos].id;
-
-          return (iProjectID.ToString());
+          return (Plist[ProjPos].id.ToString());
 
         case StandardVariables.ProjectTimeSpend:
 
@@ -1420,7 +1411,6 @@ namespace WordExportPlugin
           return (Plist[ProjPos].TCL[TaskCatPos].Name);
 
         case StandardVariables.TaskCatID:
-          int itaskCatID;
           if (ProjPos == -1)
           {
             return ("*Project does not exist*");
@@ -1431,9 +1421,7 @@ namespace WordExportPlugin
             return ("*Task cat does not exist*");
           }
 
-          itaskCatID = Plist[ProjPos].TCL[TaskCatPos].id;
-
-          return (itaskCatID.ToString());
+          return (Plist[ProjPos].TCL[TaskCatPos].id.ToString());
 
 
         case StandardVariables.TaskCatTimespend:
@@ -1449,16 +1437,13 @@ namespace WordExportPlugin
           return (Tlist[TaskPos].Title);
 
         case StandardVariables.TaskID:
-          int taskID;
 
           if (TaskPos == -1)
           {
             return ("*Task does not exist*");
           }
 
-          taskID = Tlist[TaskPos].id;
-
-          return (taskID.ToString());
+          return (Tlist[TaskPos].id.ToString());
 
         case StandardVariables.TaskStartDateTime:
 
@@ -1592,9 +1577,7 @@ namespace WordExportPlugin
             return ("*Client does not exist*");
           }
 
-          int iClientId = CList[ClientPos].id;
-
-          return (iClientId.ToString());
+          return (CList[ClientPos].id.ToString());
 
         default:
           break;
@@ -1641,7 +1624,6 @@ namespace WordExportPlugin
                                    ClientList Clist, ProjectList Plist, TaskList Tlist)
     {
 
-      PrememberDateTime date;
 
       if (ProjPos == -1 && TaskPos != -1)
       {
@@ -1659,17 +1641,11 @@ namespace WordExportPlugin
       {
 
         case StandardVariables.TotalTimeSpend:
-          int TotalTime;
-
-          TotalTime = TotalMinTime;
-
-          return (TotalTime.ToString());
+          return (TotalMinTime.ToString());
 
         case StandardVariables.CurrentDate:
 
-          date = new PrememberDateTime(DateTime.Now);
-
-          return (date.ToString(DateNotation));
+          return (new PrememberDateTime(DateTime.Now).ToString(DateNotation));
 
         case StandardVariables.StartDate:
 
@@ -1699,16 +1675,13 @@ namespace WordExportPlugin
           return (Plist[ProjPos].Name);
 
         case StandardVariables.ProjectID:
-          int iProjectID;
 
           if (ProjPos == -1)
           {
             return ("0");
           }
 
-          iProjectID = Plist[ProjPos].id;
-
-          return (iProjectID.ToString());
+          return (Plist[ProjPos].id.ToString());
 
         case StandardVariables.ProjectTimeSpend:
 
@@ -1729,7 +1702,6 @@ namespace WordExportPlugin
           return (Plist[ProjPos].TCL[TaskCatPos].Name);
 
         case StandardVariables.TaskCatID:
-          int itaskCatID;
 
           if (ProjPos == -1)
           {
@@ -1741,9 +1713,7 @@ namespace WordExportPlugin
             return ("0");
           }
 
-          itaskCatID = Plist[ProjPos].TCL[TaskCatPos].id;
-
-          return (itaskCatID.ToString());
+          return (Plist[ProjPos].TCL[TaskCatPos].id.ToString());
 
 
         case StandardVariables.TaskCatTimespend:
@@ -1760,16 +1730,13 @@ namespace WordExportPlugin
           return (Tlist[TaskPos].Title);
 
         case StandardVariables.TaskID:
-          int taskID;
 
           if (TaskPos == -1)
           {
             return ("0");
           }
 
-          taskID = Tlist[TaskPos].id;
-
-          return (taskID.ToString());
+          return (Tlist[TaskPos].id.ToString());
 
         case StandardVariables.TaskStartDateTime:
 
@@ -1905,9 +1872,7 @@ namespace WordExportPlugin
             return ("0");
           }
 
-          int iClientId = Clist[Clientpos].id;
-          
-          return (iClientId.ToString());
+          return (Clist[Clientpos].id.ToString());
 
         default:
           break;
@@ -1955,8 +1920,7 @@ namespace WordExportPlugin
         // SetCommandTexts fills.
         BookmarkText = CommandTextList[CommandTextList.Length - 2] + CommandTextList[text] + CommandTextList[CommandTextList.Length - 1];
         InsertText = GetText(
-          (StandardVariables)Enum.ToObject(typeof(StandardVariables),
-                text),
+          (StandardVariables)text,
           clientpos, p, t, task);
 
         // The selection is moved to the start of the whole story before each search, so every
@@ -1964,9 +1928,7 @@ namespace WordExportPlugin
         // off.
         WordApp.Selection.HomeKey(WordInterop.WdUnits.wdStory, WordInterop.WdMovementType.wdMove);
 
-        WordInterop.Find find = WordApp.Selection.Find;
-
-        ExecuteReplace(find, BookmarkText, InsertText);
+        ExecuteReplace(WordApp.Selection.Find, BookmarkText, InsertText);
 
 
       }
@@ -1993,9 +1955,7 @@ namespace WordExportPlugin
               WordApp.Selection.HomeKey(WordInterop.WdUnits.wdStory, WordInterop.WdMovementType.wdMove);
 
 
-              WordInterop.Find find = WordApp.Selection.Find;
-
-              ExecuteReplace(find, BookmarkText, InsertText);
+              ExecuteReplace(WordApp.Selection.Find, BookmarkText, InsertText);
 
             }
           }
@@ -2017,9 +1977,7 @@ namespace WordExportPlugin
               WordApp.Selection.HomeKey(WordInterop.WdUnits.wdStory, WordInterop.WdMovementType.wdMove);
 
 
-              WordInterop.Find find = WordApp.Selection.Find;
-
-              ExecuteReplace(find, BookmarkText, InsertText);
+              ExecuteReplace(WordApp.Selection.Find, BookmarkText, InsertText);
 
             }
           }
@@ -2046,9 +2004,7 @@ namespace WordExportPlugin
             WordApp.Selection.HomeKey(WordInterop.WdUnits.wdStory, WordInterop.WdMovementType.wdMove);
 
 
-            WordInterop.Find find = WordApp.Selection.Find;
-
-            ExecuteReplace(find, BookmarkText, InsertText);
+            ExecuteReplace(WordApp.Selection.Find, BookmarkText, InsertText);
 
           }
 
@@ -2073,9 +2029,7 @@ namespace WordExportPlugin
             WordApp.Selection.HomeKey(WordInterop.WdUnits.wdStory, WordInterop.WdMovementType.wdMove);
 
 
-            WordInterop.Find find = WordApp.Selection.Find;
-
-            ExecuteReplace(find, BookmarkText, InsertText);
+            ExecuteReplace(WordApp.Selection.Find, BookmarkText, InsertText);
 
           }
         }
@@ -2094,9 +2048,7 @@ namespace WordExportPlugin
           WordApp.Selection.HomeKey(WordInterop.WdUnits.wdStory, WordInterop.WdMovementType.wdMove);
 
 
-          WordInterop.Find find = WordApp.Selection.Find;
-
-          ExecuteReplace(find, BookmarkText, InsertText);
+          ExecuteReplace(WordApp.Selection.Find, BookmarkText, InsertText);
 
         }
 
@@ -2431,7 +2383,6 @@ namespace WordExportPlugin
       object bookMarkNameObj;
 
       object oAutoFitBehavior;
-      object oPreferredWidth;
 
 
 
@@ -2446,8 +2397,6 @@ namespace WordExportPlugin
       adder3 = 0;
       adder2 = 0;
       oAutoFitBehavior = WordInterop.WdAutoFitBehavior.wdAutoFitFixed;
-
-      oPreferredWidth = 0;
 
       // The task table and all GetText calls in here use this filtered list, so task positions
       // passed below index SelectedTlist and not Tlist.
@@ -2848,9 +2797,7 @@ namespace WordExportPlugin
     public string GetValueFromCalculation(string Value, ClientList Clist, ProjectList Plist, TaskList Tlist
                                           ,int ClientPos, int ProjPos, int TaskCatPos, int TaskPos)
     {
-      double d;
-      d = GetCalculationFromText(Value, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos);
-      return (d.ToString());
+      return (GetCalculationFromText(Value, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos).ToString());
 
     }
 
@@ -2858,10 +2805,7 @@ namespace WordExportPlugin
                                           ClientList Clist, ProjectList Plist, TaskList Tlist
                                           , int ClientPos, int ProjPos, int TaskCatPos, int TaskPos)
     {
-      string s; 
-      s = CustomProperty.ConvertToDisplayValue(DisplayType,GetCalculationFromText(Value, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos));
-
-      return (s);
+      return (CustomProperty.ConvertToDisplayValue(DisplayType,GetCalculationFromText(Value, Clist, Plist, Tlist, ClientPos, ProjPos, TaskCatPos, TaskPos)));
     }
 
     /// <summary>
