@@ -37,7 +37,7 @@ namespace WordExportPlugin
         public override void SetWordCustomProperties(WordCustomProperties WordCustomProperties)
         {
             this.WordCustomProperties = WordCustomProperties;
-            Iniatilize();
+            Initialize();
             
         }
 
@@ -45,14 +45,14 @@ namespace WordExportPlugin
         public override void SetWordStandardProperties(WordStandardProperties WordStandardProperties)
         {
             this.WordStandardProperties = WordStandardProperties;
-            Iniatilize();
+            Initialize();
         }
 
 
         public override void SetWordExportProject(WordExportProject WordExportProject)
         {
             this.WordExportProject = WordExportProject;
-            Iniatilize();
+            Initialize();
         }
 
 
@@ -60,7 +60,7 @@ namespace WordExportPlugin
         /// Same flow as the project table page, but without project properties. It returns early
         /// until custom properties, standard properties and the export project are all set.
         /// </summary>
-        public void Iniatilize()
+        public void Initialize()
         {
             BasicPropertyList AvailableProperties = null;
 

@@ -39,7 +39,7 @@ namespace WordExportPlugin
         public override void SetWordCustomProperties(WordCustomProperties WordCustomProperties)
         {
             this.WordCustomProperties = WordCustomProperties;
-            Iniatilize();
+            Initialize();
 
         }
 
@@ -47,14 +47,14 @@ namespace WordExportPlugin
         public override void SetWordStandardProperties(WordStandardProperties WordStandardProperties)
         {
             this.WordStandardProperties = WordStandardProperties;
-            Iniatilize();
+            Initialize();
         }
 
 
         public override void SetWordExportProject(WordExportProject WordExportProject)
         {
             this.WordExportProject = WordExportProject;
-            Iniatilize();
+            Initialize();
         }
 
 
@@ -63,7 +63,7 @@ namespace WordExportPlugin
         /// calls made before the last input arrives return early, whatever order the wizard
         /// supplies them in.
         /// </summary>
-        public void Iniatilize()
+        public void Initialize()
         {
             BasicPropertyList AvailableProperties = null;
 

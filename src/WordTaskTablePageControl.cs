@@ -38,7 +38,7 @@ namespace WordExportPlugin
         public override void SetWordCustomProperties(WordCustomProperties WordCustomProperties)
         {
             this.WordCustomProperties = WordCustomProperties;
-            Iniatilize();
+            Initialize();
 
         }
 
@@ -46,14 +46,14 @@ namespace WordExportPlugin
         public override void SetWordStandardProperties(WordStandardProperties WordStandardProperties)
         {
             this.WordStandardProperties = WordStandardProperties;
-            Iniatilize();
+            Initialize();
         }
 
 
         public override void SetWordExportProject(WordExportProject WordExportProject)
         {
             this.WordExportProject = WordExportProject;
-            Iniatilize();
+            Initialize();
         }
 
 
@@ -62,7 +62,7 @@ namespace WordExportPlugin
         /// calls made before the last input arrives return early, whatever order the wizard
         /// supplies them in.
         /// </summary>
-        public void Iniatilize()
+        public void Initialize()
         {
             BasicPropertyList AvailableProperties = null;
 
