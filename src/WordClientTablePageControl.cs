@@ -26,8 +26,7 @@ namespace WordExportPlugin
         public override WordWizardBasePageControl NextControl()
         {
             // The client table page is followed by the project table page for every export type.
-            WordWizardBasePageControl tmp = new WordProjectTablePageControl();
-            return tmp;
+            return new WordProjectTablePageControl();
         }
 
         /// <summary>

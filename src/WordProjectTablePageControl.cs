@@ -29,8 +29,7 @@ namespace WordExportPlugin
         public override WordWizardBasePageControl NextControl()
         {
             // The project table page is always followed by the task category table page.
-            WordWizardBasePageControl tmp = new WordTaskCategoryTablePageControl();
-            return tmp;
+            return new WordTaskCategoryTablePageControl();
         }
 
         /// <summary>

@@ -31,8 +31,7 @@ namespace WordExportPlugin
         public override WordWizardBasePageControl NextControl()
         {
             // After the selection, the wizard always continues with the client table page.
-            WordWizardBasePageControl tmp = new WordClientTablePageControl();
-            return tmp;
+            return new WordClientTablePageControl();
         }
 
         /// <summary>

@@ -28,8 +28,7 @@ namespace WordExportPlugin
         public override WordWizardBasePageControl NextControl()
         {
             // The task category table page is always followed by the task table page.
-            WordWizardBasePageControl tmp = new WordTaskTablePageControl();
-            return tmp;
+            return new WordTaskTablePageControl();
         }
 
         /// <summary>

@@ -25,8 +25,7 @@ namespace WordExportPlugin
         public override WordWizardBasePageControl NextControl()
         {
             // The template page is always followed by the export directory page.
-            WordWizardBasePageControl tmp = new WordExportDirectoryPageControl();
-            return tmp;
+            return new WordExportDirectoryPageControl();
         }
 
         /// <summary>
