@@ -207,19 +207,19 @@ namespace WordExportPlugin
                 if ( Row.IsNewRow )
                     continue;
 
-                TypeValue = Row.Cells[2].Value;
+                TypeValue = Row.Cells[TypeColumn.Index].Value;
                 if ( TypeValue == null )
                     TypeValue = default( CustomPropertyTypes );
-                DisplayValue = Row.Cells[3].Value;
+                DisplayValue = Row.Cells[DisplayColumn.Index].Value;
                 if ( DisplayValue == null )
                     DisplayValue = default( CustomPropertyDisplayString );
 
                 UsedCustomProperties.Add( new CustomProperty(
-                    Convert.ToString( Row.Cells[0].Value ),
-                    Convert.ToString( Row.Cells[1].Value ),
+                    Convert.ToString( Row.Cells[NameColumn.Index].Value ),
+                    Convert.ToString( Row.Cells[CommandColumn.Index].Value ),
                     (CustomPropertyTypes)Enum.Parse( typeof( CustomPropertyTypes ), Convert.ToString( TypeValue ) ),
                     (CustomPropertyDisplayString)Enum.Parse( typeof( CustomPropertyDisplayString ), Convert.ToString( DisplayValue ) ),
-                    Convert.ToString( Row.Cells[4].Value ) ) );
+                    Convert.ToString( Row.Cells[ValueColumn.Index].Value ) ) );
             }
         }
     }
